@@ -72,10 +72,11 @@ public static class Host
 			gameplay.complete = true;
 			break;
 		case "scene":
-			if (Array.IndexOf (Engine.scenes, arg) < 0)
+			var index = Array.IndexOf (Engine.scenes, arg);
+			if (index < 0)
 				Console.WriteLine ("no scene " + arg);
 			else
-				Engine.Load (Array.IndexOf (Engine.scenes, arg));
+				Engine.Load (index);
 			break;
 		case "show":
 			Console.WriteLine ("scene: " + Engine.loadedScene);
