@@ -55,12 +55,14 @@ public static class Host
 			break;
 		case "tap":
 			var flags = BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly;
-			var script = Engine.objects.SelectMany (o => o.components).FirstOrDefault (c => c.GetType ().GetMethod (arg, flags, Type.EmptyTypes) != null);
-			if (script == null) {
+			var button = Engine.objects.SelectMany (o => o.components)
+				.Select (c => (script: c, method: c.GetType ().GetMethod (arg, flags, Type.EmptyTypes)))
+				.FirstOrDefault (b => b.method != null);
+			if (button.method == null) {
 				Console.WriteLine ("no button " + arg);
 				break;
 			}
-			script.GetType ().GetMethod (arg, flags, Type.EmptyTypes).Invoke (script, null);
+			button.method.Invoke (button.script, null);
 			Engine.Frame (frame);
 			break;
 		case "hit":
