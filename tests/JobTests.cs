@@ -42,6 +42,21 @@ public class JobTests
 		return Said ().Where (line => line.StartsWith ("ads: ")).ToArray ();
 	}
 
+	// gameplay's delayC, delayF and delayP alike: the advertisement panel, after 1 s the full-screen ad, then the
+	// advertisement panel hidden, the bottom banner, timeScale 0.01 and the given panel.
+	void AdThenPanel (string panel)
+	{
+		Play ("wait 0.5");
+		Assert.True (Active ("advertisementpannel"));
+		Assert.False (Active (panel));
+		Said ();
+		Play ("wait 1.5");
+		Assert.Equal (new[] { "ads: Show_Admob_Unity", "ads: ShowBanner_BottomLeft" }, Ads ());
+		Assert.False (Active ("advertisementpannel"));
+		Assert.True (Active (panel));
+		Assert.Equal (0.01f, Time.timeScale);
+	}
+
 	[Fact]
 	public void Loading_ShowsBothBannersThenOpensTheMainMenuAfterNineSeconds ()
 	{
@@ -149,15 +164,8 @@ public class JobTests
 	public void LevelComplete_ShowsTheAdThenTheCompletePanelAndOpensTheNextLock ()
 	{
 		PlayerPrefs.SetInt ("l12", 0);
-		Play ("scene levelselection", "tap level12", "wait 0.2", "complete", "wait 0.5");
-		Assert.True (Active ("advertisementpannel"));
-		Assert.False (Active ("completepannel"));
-		Said ();
-		Play ("wait 1.5");
-		Assert.Equal (new[] { "ads: Show_Admob_Unity", "ads: ShowBanner_BottomLeft" }, Ads ());
-		Assert.False (Active ("advertisementpannel"));
-		Assert.True (Active ("completepannel"));
-		Assert.Equal (0.01f, Time.timeScale);
+		Play ("scene levelselection", "tap level12", "wait 0.2", "complete");
+		AdThenPanel ("completepannel");
 		Assert.Equal (1, PlayerPrefs.GetInt ("l12"));
 		Play ("tap next");
 		Assert.False (Active ("lock13"));
@@ -169,26 +177,15 @@ public class JobTests
 		Play ("scene gameplay", "hit wall", "wait 2");
 		Assert.False (Active ("advertisementpannel"));
 		Assert.False (Active ("failpannel"));
-		Play ("hit boundry", "wait 0.5");
-		Assert.True (Active ("advertisementpannel"));
-		Said ();
-		Play ("wait 1.5");
-		Assert.Equal (new[] { "ads: Show_Admob_Unity", "ads: ShowBanner_BottomLeft" }, Ads ());
-		Assert.False (Active ("advertisementpannel"));
-		Assert.True (Active ("failpannel"));
-		Assert.Equal (0.01f, Time.timeScale);
+		Play ("hit boundry");
+		AdThenPanel ("failpannel");
 	}
 
 	[Fact]
 	public void PauseAndResume_PausePanelAfterTheAdThenTheGameGoesOn ()
 	{
-		Play ("scene gameplay", "tap pause", "wait 0.5");
-		Assert.True (Active ("advertisementpannel"));
-		Assert.False (Active ("pausepanel"));
-		Play ("wait 1.5");
-		Assert.True (Active ("pausepanel"));
-		Assert.Equal (0.01f, Time.timeScale);
-		Said ();
+		Play ("scene gameplay", "tap pause");
+		AdThenPanel ("pausepanel");
 		Play ("tap resume");
 		Assert.Equal (1f, Time.timeScale);
 		Assert.False (Active ("pausepanel"));
