@@ -53,7 +53,7 @@ public class gameplay : MonoBehaviour
 	public GameObject pcar1;
 	public GameObject pcar2;
 	public GameObject pcar3;
-	bool failchekedonce=true;
+	bool failcheckedonce=true;
 	bool compcheckedonce= true;
 
 
@@ -361,9 +361,9 @@ void Start()
 			
 			}
 
-			if (fail && failchekedonce)
+			if (fail && failcheckedonce)
 			{
-				failchekedonce= false;
+				failcheckedonce= false;
 
 				advertisementpannel.SetActive (true);
 				StartCoroutine (delayF ());
