@@ -10,7 +10,7 @@ public class loadcolider : MonoBehaviour {
 	void Start () {
 		Time.timeScale = 1;
 		
-		StartCoroutine("pcam1");
+		StartCoroutine("delaytext");
 		
 	}
 	
@@ -20,7 +20,7 @@ public class loadcolider : MonoBehaviour {
 		
 	}
 
-	IEnumerator pcam1()
+	IEnumerator delaytext()
 	{
 		yield return new WaitForSeconds (5.4f);
 		text.SetActive (true);
