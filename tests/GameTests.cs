@@ -1,4 +1,4 @@
-// The jobs of ../shared/JOBS.md, each played as a player plays it: through the start's scenes and commands (example/)
+// The game's features, each played as a player plays it: through the start's scenes and commands (example/)
 // and the stand-in's frame loop. The scripts, Time and PlayerPrefs hold static state: the tests of this one class run one
 // at a time, and each sets the state that it checks.
 using System;
@@ -7,11 +7,11 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class JobTests
+public class GameTests
 {
 	readonly StringWriter output = new StringWriter ();
 
-	public JobTests ()
+	public GameTests ()
 	{
 		Console.SetOut (output);
 		Host.Start ();
